@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace PeltaRio
+{
+    public partial class MainWindow : Window
+    {
+    }
+}

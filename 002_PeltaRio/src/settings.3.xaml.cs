@@ -1,0 +1,16 @@
+using Newtonsoft.Json;
+using System;
+using System.Windows;
+
+namespace PeltaRio
+{
+    public partial class settings : Window
+    {
+        private void Window_Closed(object sender, EventArgs e)
+        {
+            this.Close();
+            main_gui.IsEnabled = true;
+            main_gui.main_timer.Start();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace PeltaRio
+{
+	using System.Windows;
+
+	public partial class settings : Window
+	{
+	}
+}
