@@ -7,7 +7,6 @@ using MouseKeyboardLibrary;
 using MsgBox;
 using Ikc5.TypeLibrary;
 using System.Drawing.Imaging;
-using Ikc5.Mouse;
 
 namespace PeltaRio
 {

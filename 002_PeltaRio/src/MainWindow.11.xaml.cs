@@ -89,8 +89,8 @@ namespace PeltaRio
                         Grid __type_grid = new Grid();
                         Menu __type_menu = new Menu();
                         MenuItem __type_item = new MenuItem();
-                        // Same row walk as the keystroke branch, with the second TextBox read as
-                        // the image path instead of a count.
+                        // Same row walk as the keystroke branch, with the first TextBox read as
+                        // the image path and the second as the text.
                         foreach (StackPanel stack in Keyboard_Type_On_Image_Stackpanel.Children)
                         {
                             int index_njkk = 0;
@@ -116,11 +116,11 @@ namespace PeltaRio
                                     __type_textbox = (TextBox)ctrl;
                                     if (index_njkk == 0)
                                     {
-                                        _keyboard_value.Add(__type_textbox.Text);
+                                        _keyboard_path.Add(__type_textbox.Text);
                                     }
                                     else if (index_njkk == 1)
                                     {
-                                        _keyboard_path.Add(__type_textbox.Text);
+                                        _keyboard_value.Add(__type_textbox.Text);
                                     }
                                     index_njkk++;
                                 }

@@ -125,6 +125,7 @@ namespace PeltaRio
                     // Only "press" carries a second value, the press count, at index 1.
                     if (get_all_key == "press")
                     {
+                        keyboard_Keystroke_select_menu_Select.Header = "Press";
                         Keyboard_Keystroke_press_count_Lable.Visibility = Visibility.Visible;
                         Keyboard_Keystroke_press_count.Visibility = Visibility.Visible;
                         Keyboard_Keystroke_press_count.Text = get_all_val[1].ToString();

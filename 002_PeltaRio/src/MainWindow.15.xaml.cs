@@ -9,8 +9,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using Newtonsoft.Json.Linq;
 using System.Windows.Threading;
-using IkkiClick;
-using IKAC.VD;
 using Hardcodet.Wpf.TaskbarNotification;
 using MouseKeyboardLibrary;
 using System.Runtime.CompilerServices;

@@ -12,7 +12,6 @@ using System.Windows.Interop;
 using System.Drawing;
 using Microsoft.Win32;
 using Hardcodet.Wpf.TaskbarNotification;
-using Hardcodet.Wpf.TaskbarNotification.Interop;
 using MsgBox;
 
 namespace PeltaRio

@@ -1,6 +1,3 @@
-using Ikc5.SIS;
-using Ikc5.SleepHandler;
-using Ikc5.Storage;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Windows;
@@ -11,7 +8,6 @@ using System.Runtime.InteropServices.ComTypes;
 using System.Windows.Forms;
 using System.Windows.Interop;
 using Timer = System.Timers.Timer;
-using Ikc5.Storage;
 using Hardcodet.Wpf.TaskbarNotification;
 using System.Windows.Threading;
 using System.Security.Cryptography;

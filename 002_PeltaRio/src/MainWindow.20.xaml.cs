@@ -3,10 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PeltaRio.Library;
-using PeltaRio.Library.Application;
-using PeltaRio.Library.Toggle_Key;
-using PeltaRio.Library.Window_Function;
 
 namespace PeltaRio
 {

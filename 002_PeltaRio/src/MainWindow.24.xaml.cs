@@ -33,7 +33,7 @@ namespace PeltaRio
 			dynamic d = JsonConvert.DeserializeObject(value);
 			// Opens whatever URL or path the settings give through the shell; a missing key throws
 			// here with no catch.
-			Process.Start(d["settings"]["server"]["dashboard"].ToString());
+			System.Diagnostics.Process.Start(new ProcessStartInfo((string)d["settings"]["server"]["dashboard"].ToString()) { UseShellExecute = true });
 		}
 
 		private void Icon_exit_Click(object sender, RoutedEventArgs e)

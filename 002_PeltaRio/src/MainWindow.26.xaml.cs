@@ -19,7 +19,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
 using System.Windows.Shapes;
 using Hardcodet.Wpf.TaskbarNotification;
-using Hardcodet.Wpf.TaskbarNotification.Interop;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using MessageBox = System.Windows.MessageBox;
@@ -36,6 +35,18 @@ namespace PeltaRio
     /// </summary>
     public partial class MainWindow : Window
     {
+        private string executableToMonitor;
+        private string executableToMonitor2;
+        private string executableToMonitor3;
+        private string executableToMonitor4;
+        private string _CT_CN_folderName = "Zh-CT_CN_Audio_Combo_BGM_Package-Pack";
+        internal System.Windows.Controls.Button CT_CN_Audio_Off_Btn = new System.Windows.Controls.Button();
+
+        private void ClickSound()
+        {
+            SystemSounds.Beep.Play();
+        }
+
         private class Customer
         {
             public string currencyCode { get; set; }
@@ -61,7 +72,7 @@ namespace PeltaRio
         /// Sibling submenus are closed before the toggle, so only the clicked menu changes state.
         /// The excluded headers are the exception.
         /// </summary>
-        private void MenuItem_Click_1(object sender, RoutedEventArgs e)
+        private void MenuItem_Click_2(object sender, RoutedEventArgs e)
         {
             ClickSound();
             System.Windows.Controls.MenuItem menuItem = sender as System.Windows.Controls.MenuItem;
@@ -235,7 +246,7 @@ namespace PeltaRio
                         // written as null, so the file ends with no mode selected.
                         default:
                             // 如果菜单标题未匹配任何情况，则提示失败
-                            _notifyIcon.ShowBalloonTip(Name, "更改音频模式失败！\n检查AudioMode.json是否存在？" , BalloonIcon.Info);
+                            MyNotifyIcon.ShowBalloonTip(Name, "更改音频模式失败！\n检查AudioMode.json是否存在？" , BalloonIcon.Info);
                             break;
                     }
                     // This runs after every path through the switch, including the default one.
@@ -251,12 +262,12 @@ namespace PeltaRio
                 }
                 catch (Exception ex)
                 {
-                    _notifyIcon.ShowBalloonTip(Name, "更改音频模式失败！\n检查AudioMode.json是否存在？", BalloonIcon.Info);
+                    MyNotifyIcon.ShowBalloonTip(Name, "更改音频模式失败！\n检查AudioMode.json是否存在？", BalloonIcon.Info);
                 }
             }
             else
             {
-                _notifyIcon.ShowBalloonTip(Name, "更改音频模式失败！\n检查AudioMode.json是否存在？", BalloonIcon.Info);
+                MyNotifyIcon.ShowBalloonTip(Name, "更改音频模式失败！\n检查AudioMode.json是否存在？", BalloonIcon.Info);
             }
         }
 
@@ -271,7 +282,7 @@ namespace PeltaRio
             // 替换Json的路径
             JsonPath = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Mods", _CT_CN_folderName, "Lannoza_Patcher_Files", "AudioMode.json");
             string content = (sender as System.Windows.Controls.MenuItem).Header as string;
-            _notifyIcon.ShowBalloonTip(Name, "当前模组配置音频:\n" + "\n" +content, BalloonIcon.Info);
+            MyNotifyIcon.ShowBalloonTip(Name, "当前模组配置音频:\n" + "\n" +content, BalloonIcon.Info);
             if (File.Exists(JsonPath))                                                          // 检查AudioMode.json是否存在
             {
                 string jsonContent = File.ReadAllText(JsonPath);
@@ -317,7 +328,7 @@ namespace PeltaRio
                 }
                 catch (Exception ex)
                 {
-                    _notifyIcon.ShowBalloonTip(Name, "当前模组配置音频:\n" + "\n错误，请关闭模组.", BalloonIcon.Info);
+                    MyNotifyIcon.ShowBalloonTip(Name, "当前模组配置音频:\n" + "\n错误，请关闭模组.", BalloonIcon.Info);
                 }
             }
         }

@@ -149,7 +149,7 @@ namespace PeltaRio
                         
                         
 
-                        save_json_file(this, true, temp);
+                        save_json_file(true, temp);
                     }
                     else
                     {
@@ -165,7 +165,7 @@ namespace PeltaRio
                         }
                         catch { }
 
-                        save_json_file(this, false, temp);
+                        save_json_file(false, temp);
 
                         // The flow tree is cleared only after the save call, so the save runs on
                         // the steps still in the tree.

@@ -9,7 +9,6 @@ using MouseKeyboardLibrary;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using MsgBox;
-using IKH;
 
 namespace PeltaRio
 {
@@ -18,12 +17,6 @@ namespace PeltaRio
     /// </summary>
     public partial class MainWindow : Window
     {
-
-        public string current_file_name;
-
-        public string server_ip;
-        public string server_address;
-
 
 
         /// <summary>

@@ -2,9 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
-using static PeltaRio.Recorder_Functionality;
-using static PeltaRio.Record_Play_Functionality;
-using Process = PeltaRio.Recorder_Functionality.Process;
 using System.Collections.Generic;
 using PeltaRio.Controls;
 using PeltaRio.Adorners;
@@ -13,7 +10,6 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Windows.Documents;
 using Hardcodet.Wpf.TaskbarNotification;
-using TypeLibrary;
 using System.Xml.Linq;
 using System.IO;
 using System.Windows.Media.Effects;
@@ -406,7 +402,7 @@ namespace PeltaRio
                 }
                 else
                 {
-                    new_data = all_json_data.find_new_object(draggedItem.action_type, draggedItem.action_name, "process");
+                    new_data = (Process)all_json_data.find_new_object(draggedItem.action_type, draggedItem.action_name, "process");
                     ((TreeView)sender).Items.Add(new_data);
                 }
             }

@@ -1,6 +1,4 @@
 using Hardcodet.Wpf.TaskbarNotification;
-using Ikc5.Type;
-using MessageBoxEx;
 using MouseKeyboardLibrary;
 using PeltaRio;
 using Newtonsoft.Json;

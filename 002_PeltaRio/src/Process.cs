@@ -17,11 +17,11 @@ namespace PeltaRio
 
         public string name_display { get; set; }
 
-        public object action_data { get; set; }
+        public dynamic action_data { get; set; }
 
-        public object action_sucess { get; set; }
+        public dynamic action_sucess { get; set; }
 
-        public object action_failure { get; set; }
+        public dynamic action_failure { get; set; }
 
         /// <summary>
         /// Image path built from name_display in lower case, e.g. "Click" gives

@@ -262,7 +262,7 @@ namespace PeltaRio
             {
                 try
                 {
-                    if (File.Exists("Robot/extras/nll21bl.json"))
+                    if (File.Exists("Robot/extras/nll21bl.dll"))
                     {
                         StreamReader reader = new StreamReader("Robot/extras/nll21bl.dll");
                         string read = CryptorEngine.Base64Decode(reader.ReadToEnd().ToString());

@@ -7,8 +7,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 using System.Runtime.CompilerServices;
 using Microsoft.Win32;
-using static PeltaRio.record_api;
-using static PeltaRio.interact_with_finder;
 
 
 

@@ -90,7 +90,7 @@ namespace PeltaRio
 
                 // Only the first task's actionlist is loaded. Steps from any other task in the
                 // file are ignored.
-                foreach (var a in root1["robot"]["tasklist"][0]["actionlist"])
+                foreach (var a in root1["robot"][0]["tasklist"][0]["actionlist"])
                 {
                     i++;
                     {
@@ -119,7 +119,7 @@ namespace PeltaRio
         /// </summary>
         public static ObservableCollection<event_type> action_list()
         {
-            var root11 = JsonConvert.DeserializeObject(all_json_data.action_name1);
+            dynamic root11 = JsonConvert.DeserializeObject((string)all_json_data.action_name1);
             ObservableCollection<event_type> event_actions = new ObservableCollection<event_type>();
             event_type event_name = null;
             foreach (var sd in root11)

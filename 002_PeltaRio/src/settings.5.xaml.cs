@@ -23,7 +23,6 @@ using MenuItem = System.Windows.Controls.MenuItem;
 using Path = System.IO.Path;
 using Point = System.Windows.Point;
 using Timer = System.Timers.Timer;
-using Ikc5.Typelib;
 using MsgBox;
 using System.Windows.Forms;
 using JObject = Newtonsoft.Json.Linq.JObject;
