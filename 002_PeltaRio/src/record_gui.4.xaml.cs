@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using System.Windows;
 using MouseKeyboardLibrary;
 using Newtonsoft.Json.Linq;
@@ -13,6 +14,9 @@ namespace PeltaRio
     /// </summary>
     public partial class record_gui : Window
     {
+        [DllImport("user32.dll")]
+        private static extern short GetAsyncKeyState(int vKey);
+
         MainWindow main_gui;
         int global_action_number;
         DateTime time_delay = DateTime.Now;
@@ -138,7 +142,8 @@ namespace PeltaRio
             if (on_recorder(e.X, e.Y))
                 return;
             write_pending("scroll");
-            string direction = (Forms.Control.ModifierKeys & Forms.Keys.Shift) != 0 ? "x-dir" : "y-dir";
+            // Shift held turns the wheel sideways; read from the keyboard, as this window has no focus.
+            string direction = (GetAsyncKeyState((int)Forms.Keys.ShiftKey) & 0x8000) != 0 ? "x-dir" : "y-dir";
             if (scroll_json_status == 1 && (e.X != last_x_pos || e.Y != last_y_pos || direction != dirction_status))
             {
                 mouse_scroll_json();
@@ -212,7 +217,7 @@ namespace PeltaRio
 
         private void keyboardHook_KeyPress(object sender, Forms.KeyPressEventArgs e)
         {
-            if (IsActive || char.IsControl(e.KeyChar) || (Forms.Control.ModifierKeys & (Forms.Keys.Control | Forms.Keys.Alt)) != 0)
+            if (IsActive || char.IsControl(e.KeyChar))
                 return;
             normal_key_pressed += e.KeyChar;
             normal_key_press_status = 1;

@@ -25,6 +25,9 @@ namespace MouseKeyboardLibrary
         private static extern short GetKeyState(int nVirtKey);
 
         [DllImport("user32.dll")]
+        private static extern short GetAsyncKeyState(int vKey);
+
+        [DllImport("user32.dll")]
         private static extern bool GetKeyboardState(byte[] lpKeyState);
 
         [DllImport("user32.dll")]
@@ -42,11 +45,16 @@ namespace MouseKeyboardLibrary
         protected override void Process_Message(int message, IntPtr lParam)
         {
             KBDLLHOOKSTRUCT data = Marshal.PtrToStructure<KBDLLHOOKSTRUCT>(lParam);
-            Keys key_data = (Keys)data.vkCode | Control.ModifierKeys;
+            // The hooking thread's own key state is stale while another program has the focus, so
+            // the modifiers are read from the keyboard itself.
+            Keys modifiers = (Is_Down(Keys.ShiftKey) ? Keys.Shift : Keys.None) | (Is_Down(Keys.ControlKey) ? Keys.Control : Keys.None)
+                | (Is_Down(Keys.Menu) ? Keys.Alt : Keys.None);
+            Keys key_data = (Keys)data.vkCode | modifiers;
             if (message == 0x100 || message == 0x104)
             {
                 KeyDown?.Invoke(this, new KeyEventArgs(key_data));
-                char? typed = Typed_Char(data);
+                // A key held with Ctrl or Alt is a command and types no text.
+                char? typed = (modifiers & (Keys.Control | Keys.Alt)) == 0 ? Typed_Char(data) : null;
                 if (typed.HasValue)
                     KeyPress?.Invoke(this, new KeyPressEventArgs(typed.Value));
             }
@@ -54,6 +62,11 @@ namespace MouseKeyboardLibrary
             {
                 KeyUp?.Invoke(this, new KeyEventArgs(key_data));
             }
+        }
+
+        private static bool Is_Down(Keys key)
+        {
+            return (GetAsyncKeyState((int)key) & 0x8000) != 0;
         }
 
         private static char? Typed_Char(KBDLLHOOKSTRUCT data)
