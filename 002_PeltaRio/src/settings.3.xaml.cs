@@ -8,7 +8,6 @@ namespace PeltaRio
     {
         private void Window_Closed(object sender, EventArgs e)
         {
-            this.Close();
             main_gui.IsEnabled = true;
             main_gui.main_timer.Start();
         }
