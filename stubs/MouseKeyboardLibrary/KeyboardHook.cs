@@ -72,9 +72,11 @@ namespace MouseKeyboardLibrary
         private static char? Typed_Char(KBDLLHOOKSTRUCT data)
         {
             byte[] state = new byte[256];
-            // GetKeyState first, so GetKeyboardState returns the current modifier and lock keys.
+            // GetKeyState first, so GetKeyboardState returns the current lock keys; Shift is read
+            // from the keyboard itself, like the modifiers in Process_Message.
             GetKeyState(0);
             GetKeyboardState(state);
+            state[(int)Keys.ShiftKey] = (byte)(Is_Down(Keys.ShiftKey) ? 0x80 : 0);
             StringBuilder buffer = new StringBuilder(4);
             // Flag 4 keeps the call from changing the keyboard's dead-key state.
             int count = ToUnicodeEx(data.vkCode, data.scanCode, state, buffer, buffer.Capacity, 4, GetKeyboardLayout(0));
