@@ -228,6 +228,7 @@ namespace PeltaRio
                 // The settings window is created and closed at once. Its constructor runs against
                 // this window before the server address prompt is shown.
                 settings new_window1 = new settings(this);
+                server_address = new_window1.server_address.Text;
                 new_window1.Close();
                 icon_menue.IsEnabled = false;
                 Visibility = Visibility.Hidden;
