@@ -73,6 +73,8 @@ namespace PeltaRio
                 // RemoveRange gets a count of -1 and throws.
                 Keyboard_Keystroke_Stackpanel.Children.RemoveRange(1, Keyboard_Keystroke_Stackpanel.Children.Count - 1);
                 Keyboard_Type_On_Image_Stackpanel.Children.RemoveRange(1, Keyboard_Type_On_Image_Stackpanel.Children.Count - 1);
+                all_buttons_name = new JArray();
+                all_buttons = new JArray();
                 action_details_collapse_all();
                 Properties_Console.Visibility = Visibility.Visible;
                 Properties_Console_Keyboard.Visibility = Visibility.Visible;
@@ -122,6 +124,7 @@ namespace PeltaRio
                 // The first child stays, as with the keyboard stacks, and at least one child must
                 // be present.
                 Execute_Command_Stack.Children.RemoveRange(1, Execute_Command_Stack.Children.Count - 1);
+                all_buttons_Terminal = new JArray();
                 action_details_collapse_all();
                 Properties_Console.Visibility = Visibility.Visible;
 

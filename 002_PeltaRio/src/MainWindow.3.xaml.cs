@@ -166,29 +166,25 @@ namespace PeltaRio
                         catch { }
 
                         save_json_file(false, temp);
-
-                        // The flow tree is cleared only after the save call, so the save runs on
-                        // the steps still in the tree.
-                        if (action_flow_tree.Items.Count != 0)
-                        {
-                            action_flow_tree.Items.Clear();
-                        }
-
-                        action_details_collapse_all();
-                        main_timer.Start();
                     }
                 }
-                else if (result.ToString() == "No")
+                else if (result.ToString() != "No")
                 {
-                    if (action_flow_tree.Items.Count != 0)
-                    {
-                        action_flow_tree.Items.Clear();
-                    }
-
-                    action_details_collapse_all();
-                    main_timer.Start();
+                    return;
                 }
             }
+
+            // The flow tree is cleared only after any save, so the save runs on the steps still
+            // in the tree. The new robot has no file until it is saved.
+            if (action_flow_tree.Items.Count != 0)
+            {
+                action_flow_tree.Items.Clear();
+            }
+
+            action_details_collapse_all();
+            current_file_loc = null;
+            current_file_name = null;
+            main_timer.Start();
         }
 
     }

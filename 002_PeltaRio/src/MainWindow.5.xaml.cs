@@ -34,6 +34,13 @@ namespace PeltaRio
                 return false;
             }
 
+            // The shown step's edits are stored and the step is shown again; a step no longer in
+            // the flow stays off the panel.
+            if (Last_Process != null && action_flow_tree.Items.Contains(Last_Process))
+            {
+                action_detail_show(Last_Process);
+            }
+
             // Ids start at 1. Each action's on_success.next.next_action is the id after its own,
             // so actions chain in order. For example, action 1 points to 2.
             foreach (Process item in action_flow_tree.Items)

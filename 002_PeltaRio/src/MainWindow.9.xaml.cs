@@ -143,6 +143,7 @@ namespace PeltaRio
             _Onfailure_value = new JArray();
             // This keeps the first child, so the stack must never be empty when this runs.
             On_Failure_Stack.Children.RemoveRange(1, On_Failure_Stack.Children.Count - 1);
+            On_Failure_Click = new JArray();
 
         }
 
