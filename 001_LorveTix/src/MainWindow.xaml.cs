@@ -100,9 +100,10 @@ namespace LorveTix {
                     } catch {
                         //if popup_closing_timeout is not set in setting file then it will execute
                         timer1.Stop();
-                        // The request field has not been loaded by read_json yet, so this "value"
-                        // is set on the settings object.
-                        array.value = "ok";
+                        // The request has not been loaded by read_json yet, so it is loaded here
+                        // to take the "ok" answer.
+                        this.array = JsonConvert.DeserializeObject(File.ReadAllText(path));
+                        this.array.value = "ok";
                         json_wirte();
                         Close();
                     }
@@ -129,7 +130,8 @@ namespace LorveTix {
                 //Stopping the close window timer
                 timer1.Stop();
 
-                //saving the values
+                //saving the values into the request, which read_json has not loaded
+                array = JsonConvert.DeserializeObject(File.ReadAllText(path));
                 array.value = "ok";
                 json_wirte();
 

@@ -50,11 +50,11 @@ namespace PeltaRio
             this.Launch_Application_Stack.Visibility = System.Windows.Visibility.Visible;
             this.Launch_Application_Stack_Path_Textbox.Text = current_action.action_data["path"];
             
-            // Both boxes start at "0". The wait box is then overwritten from the step's success
-            // data, and the next-action box keeps 0.
+            // Both boxes start at "0" and are then overwritten from the step's success data.
             this.Application_Advance_Wait_Textbox.Text = "0";
             this.Application_Advance_Next_Action_Textbox.Text = "0";
             this.Application_Advance_Wait_Textbox.Text = current_action.action_sucess["next"]["wait_time"].ToString();
+            this.Application_Advance_Next_Action_Textbox.Text = current_action.action_sucess["next"]["next_action"].ToString();
 
             this.Appliaction_On_Failure(current_action);
         }

@@ -96,10 +96,11 @@ namespace PeltaRio
             }
             // Dynamically represent action properties
             Application_Advance_Wait_Textbox.Text = "0";
-            // The reset only matters if the next read throws, because the wait value read there
-            // replaces the "0" in the wait box.
+            // The reset only matters if the next reads throw, because the values read there
+            // replace the "0"s.
             Application_Advance_Next_Action_Textbox.Text = "0";
             Application_Advance_Wait_Textbox.Text = current_action.action_sucess["next"]["wait_time"].ToString();
+            Application_Advance_Next_Action_Textbox.Text = current_action.action_sucess["next"]["next_action"].ToString();
             // The failure-handling controls are filled last, from the same step.
             Appliaction_On_Failure(current_action);
         }

@@ -252,23 +252,31 @@ namespace PeltaRio
                 {
                     main_timer.Stop();
 
-                    // The timer is restarted only when no data_temp.json is found or server_ip is
-                    // null. Once the file exists it is read once and polling ends, whatever its
-                    // operation value.
+                    // The timer is restarted only when no data_temp.json is found, server_ip is
+                    // null or the file cannot be read yet. Once the file is read, polling ends,
+                    // whatever its operation value.
                     if (File.Exists(@"Robot\extras\data_temp.json") && server_ip != null)
                     {
                         //if it exists then open 
-                        var user_inforeader = new StreamReader(@"Robot/extras/data_temp.json");
-                        var user_json = user_inforeader.ReadToEnd();
-                        user_inforeader.Close();
-                        // A malformed data_temp.json throws here inside the tick handler. No try
-                        // block covers this read.
-                        dynamic user_json_array = JsonConvert.DeserializeObject(user_json);
+                        dynamic user_json_array = null;
+                        try
+                        {
+                            var user_inforeader = new StreamReader(@"Robot/extras/data_temp.json");
+                            var user_json = user_inforeader.ReadToEnd();
+                            user_inforeader.Close();
+                            user_json_array = JsonConvert.DeserializeObject(user_json);
+                        }
+                        catch { }
 
-                        // Any operation value other than "stop", including a missing one, hides
-                        // this window and opens the progress window. A "stop" value leaves the
-                        // window as it is, but polling still ends.
-                        if (user_json_array.operation != "stop")
+                        // A data_temp.json that is empty, malformed or still being written is read
+                        // again at the next tick. Any operation value other than "stop", including
+                        // a missing one, hides this window and opens the progress window. A "stop"
+                        // value leaves the window as it is, but polling still ends.
+                        if (user_json_array == null)
+                        {
+                            main_timer.Start();
+                        }
+                        else if (user_json_array.operation != "stop")
                         {
                             icon_menue.IsEnabled = false;
                             Visibility = Visibility.Hidden;

@@ -119,8 +119,7 @@ namespace PeltaRio
         
         private void New_Button_Click(object sender, RoutedEventArgs e)
         {
-            // The timer is stopped while the dialog is open and restarted only on the paths that
-            // clear the flow.
+            // The timer is stopped while the dialog is open and restarted on every way out.
             main_timer.Stop();
             if (last_save_status == true)
             {
@@ -142,6 +141,7 @@ namespace PeltaRio
                             if(temp == false)
                             {
                                 MessageBox.Show("No Robot Found", "Message", System.Windows.Forms.MessageBoxButtons.OK);
+                                main_timer.Start();
                                 return;
                             }
                         }
@@ -160,6 +160,7 @@ namespace PeltaRio
                             if (temp == false)
                             {
                                 MessageBox.Show("No Robot Found", "Message", System.Windows.Forms.MessageBoxButtons.OK);
+                                main_timer.Start();
                                 return;
                             }
                         }
@@ -170,6 +171,7 @@ namespace PeltaRio
                 }
                 else if (result.ToString() != "No")
                 {
+                    main_timer.Start();
                     return;
                 }
             }

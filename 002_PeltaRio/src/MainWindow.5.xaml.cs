@@ -63,9 +63,9 @@ namespace PeltaRio
                 robotDataAction.Add(return_data);
 
                 // The children are added right after their parent, which gives depth-first order.
-                // The counter is passed by value, so the first child's id equals the parent's
-                // next_action.
-                iterate_all_items(((TreeViewItem)action_flow_tree.ItemContainerGenerator.ContainerFromItem(item)), action_count, robotDataAction);
+                // The counter is passed by reference, so the first child's id equals the parent's
+                // next_action and the next item's id follows the last child's.
+                iterate_all_items(((TreeViewItem)action_flow_tree.ItemContainerGenerator.ContainerFromItem(item)), ref action_count, robotDataAction);
             }
 
             dynamic action_data_file = JsonConvert.DeserializeObject(result_data);
@@ -88,7 +88,7 @@ namespace PeltaRio
         /// Recursively appends the child actions of a tree item in depth-first order. Each child's
         /// next_action is one more than its own id.
         /// </summary>
-        private void iterate_all_items(TreeViewItem item, int action_number_count, JArray all_action_data)
+        private void iterate_all_items(TreeViewItem item, ref int action_number_count, JArray all_action_data)
         {
             foreach (Process childItem in item.Items)
             {
@@ -103,9 +103,9 @@ namespace PeltaRio
                 action_number_count++;
                 buffer_action_data["on_success"]["next"]["next_action"] = action_number_count;
                 all_action_data.Add(buffer_action_data);
-                // This recursion uses this level's local counter, which has already been advanced
-                // past childItem.
-                iterate_all_items(((TreeViewItem)item.ItemContainerGenerator.ContainerFromItem(childItem)), action_number_count, all_action_data);
+                // This recursion shares the counter, which has already been advanced past
+                // childItem, so a following sibling's id comes after the grandchildren's.
+                iterate_all_items(((TreeViewItem)item.ItemContainerGenerator.ContainerFromItem(childItem)), ref action_number_count, all_action_data);
             }
         }
 

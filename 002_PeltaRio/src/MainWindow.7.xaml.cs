@@ -358,6 +358,11 @@ namespace PeltaRio
                 TreeViewItem tabItem = GetNearestContainer(e.OriginalSource as UIElement);
                 if (tabItem != null)
                 {
+                    // A nested drop target stands for the top-level item that holds it.
+                    while (ItemsControl.ItemsControlFromItemContainer(tabItem) is TreeViewItem holder)
+                    {
+                        tabItem = holder;
+                    }
                     int dropindex = action_flow_tree.ItemContainerGenerator.IndexFromContainer(tabItem);
                     int sourceindex = action_flow_tree.Items.IndexOf(action_flow_item_remove);
                     // Moving an item up: inserting at the drop index shifts the original one place
@@ -395,10 +400,11 @@ namespace PeltaRio
                 Process new_data;
                 if (tabItem != null)
                 {
-                    // The new action is inserted at the target's index, so it lands before the
-                    // item it was dropped on.
-                    int dropindex = action_flow_tree.ItemContainerGenerator.IndexFromContainer(tabItem);
-                    ((dynamic)sender).Items.Insert(dropindex, all_json_data.find_new_object(draggedItem.action_type, draggedItem.action_name, "process"));
+                    // The new action is inserted at the target's index in its own parent, so it
+                    // lands before the item it was dropped on.
+                    ItemsControl drop_parent = ItemsControl.ItemsControlFromItemContainer(tabItem);
+                    int dropindex = drop_parent.ItemContainerGenerator.IndexFromContainer(tabItem);
+                    drop_parent.Items.Insert(dropindex, all_json_data.find_new_object(draggedItem.action_type, draggedItem.action_name, "process"));
                 }
                 else
                 {
@@ -505,7 +511,9 @@ namespace PeltaRio
             // DialogResult.Yes turns into "Yes", so checking the first letter accepts only Yes.
             if (result.ToString()[0] == 'Y')
             {
-                TreeViewItem element = GetNearestContainer(e.OriginalSource as UIElement);
+                // The menu sits in its own popup, so the item is found from the element the menu
+                // was opened on.
+                TreeViewItem element = GetNearestContainer(((ContextMenu)((MenuItem)sender).Parent).PlacementTarget);
                 // The tree holds Process objects, and the container's Header is that object.
                 // Removing the Header takes the action out of the flow.
                 action_flow_tree.Items.Remove(element.Header);

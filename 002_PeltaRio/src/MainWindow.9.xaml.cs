@@ -99,8 +99,9 @@ namespace PeltaRio
                 }
 
                 JObject NNew_Item = new JObject();
+                // An empty or non-numeric next action is stored as 0, the boxes' default.
                 if (Params == "next_action")
-                    NNew_Item["value"] = int.Parse(Temp_Value[j].ToString());
+                    NNew_Item["value"] = int.TryParse(Temp_Value[j].ToString(), out int next_action) ? next_action : 0;
                 else
                     NNew_Item["value"] = Temp_Value[j];
 

@@ -177,16 +177,14 @@ namespace PeltaRio
 
         private void Resume_Button_Click(object sender, RoutedEventArgs e)
         {
-            // Retries until the control file can be read and written, so a locked or bad file
-            // makes the click spin on the UI thread.
+            // A control file that cannot be read or written is reported once; the click can be
+            // repeated.
             while(true)
             {
                 try
                 {
 
-                    StreamReader s = new StreamReader("Robot/extras/nll21bl.dll");
-                    string details = CryptorEngine.Base64Decode(s.ReadToEnd().ToString());
-                    s.Close();
+                    string details = CryptorEngine.Base64Decode(File.ReadAllText("Robot/extras/nll21bl.dll"));
                     dynamic str = Newtonsoft.Json.JsonConvert.DeserializeObject(details);
                     str["robot_status"] = "resume";
                     // The control file holds base64-encoded JSON; robot_status carries the command
@@ -201,7 +199,7 @@ namespace PeltaRio
                 }
                 catch
                 {
-                    continue;
+                    System.Windows.Forms.MessageBox.Show("Robot Not Resumed", "Message", System.Windows.Forms.MessageBoxButtons.OK);
                 }
                 break;
             }
@@ -218,22 +216,21 @@ namespace PeltaRio
                     // Polling is stopped while paused and restarted by Resume.
                     timer.Stop();
 
-                    StreamReader s = new StreamReader("Robot/extras/nll21bl.dll");
-                    string details = CryptorEngine.Base64Decode(s.ReadToEnd().ToString());
-                    s.Close();
+                    string details = CryptorEngine.Base64Decode(File.ReadAllText("Robot/extras/nll21bl.dll"));
 
                     dynamic str = Newtonsoft.Json.JsonConvert.DeserializeObject(details);
                     str["robot_status"] = "pause";
 
                     File.WriteAllText("Robot\\extras\\nll21bl.dll", CryptorEngine.Base64Encode(str.ToString()));
-                    s.Close();
 
                     Pause_button.Visibility = Visibility.Hidden;
                     Resume_Button.Visibility = Visibility.Visible;
                 }
                 catch
                 {
-                    continue;
+                    // Not paused: polling goes on, and the click can be repeated.
+                    timer.Start();
+                    System.Windows.Forms.MessageBox.Show("Robot Not Paused", "Message", System.Windows.Forms.MessageBoxButtons.OK);
                 }
                 
                 break;
@@ -244,7 +241,8 @@ namespace PeltaRio
 
         /// <summary>
         /// Marks the status file with operation "stop", sets robot_status to stop, deletes the
-        /// status file, then hands control back to the main window even if any of these steps fail.
+        /// status file, then hands control back to the main window even if any of these steps fail;
+        /// a stop command that could not be written is reported.
         /// </summary>
         private void Stop_Button_1_Click(object sender, RoutedEventArgs e)
         {
@@ -255,46 +253,38 @@ namespace PeltaRio
             timer.Stop();
             try
             {
-                StreamReader s = new StreamReader("Robot/extras/data_temp.json");
-                string details_data = s.ReadToEnd();
-                dynamic str = Newtonsoft.Json.JsonConvert.DeserializeObject(details_data);
-                s.Close();
-                str["operation"] = "stop";
-                File.WriteAllText("Robot/extras/data_temp.json", Newtonsoft.Json.JsonConvert.SerializeObject(str, Formatting.Indented));
-
-
-                s.Close();
+                dynamic str;
+                // A missing or unreadable status file still lets the stop command reach the robot.
+                try
+                {
+                    string details_data = File.ReadAllText("Robot/extras/data_temp.json");
+                    str = Newtonsoft.Json.JsonConvert.DeserializeObject(details_data);
+                    str["operation"] = "stop";
+                    File.WriteAllText("Robot/extras/data_temp.json", Newtonsoft.Json.JsonConvert.SerializeObject(str, Formatting.Indented));
+                }
+                catch { }
 
 
                 //updating robot status to stop
-                s = new StreamReader("Robot/extras/nll21bl.dll");
-                string details = CryptorEngine.Base64Decode(s.ReadToEnd().ToString());
-                s.Close();
+                string details = CryptorEngine.Base64Decode(File.ReadAllText("Robot/extras/nll21bl.dll"));
                 str = Newtonsoft.Json.JsonConvert.DeserializeObject(details);
                 str["robot_status"] = "stop";
                 File.WriteAllText("Robot\\extras\\nll21bl.dll", CryptorEngine.Base64Encode(str.ToString()));
-                s.Close();
 
 
-                // Retries until the delete succeeds, so a file held open elsewhere keeps the click
-                // waiting.
-                while (true)
+                // One try: a status file held open elsewhere stays, marked "stop" above.
+                try
                 {
-                    try
-                    {
-                        File.Delete("Robot/extras/data_temp.json");
-                        break;
-                    }
-
-                    catch { }
+                    File.Delete("Robot/extras/data_temp.json");
                 }
+                catch { }
 
 
 
             }
             catch
             {
-
+                System.Windows.Forms.MessageBox.Show("Robot Not Stopped", "Message", System.Windows.Forms.MessageBoxButtons.OK);
             }
             
 
