@@ -27,8 +27,8 @@ namespace PeltaRio
         private void Open_Button_Click(object sender, RoutedEventArgs e)
         {
            
-            // The timer stays stopped while the save and open dialogs are shown. It is restarted
-            // only when a file is actually opened.
+            // The timer stays stopped while the save and open dialogs are shown, and is started
+            // again on every way out.
             main_timer.Stop();
 
             // last_save_status true marks unsaved changes. save_json_file sets it back to false.
@@ -49,6 +49,7 @@ namespace PeltaRio
                             if (new_robot_json == false)
                             {
                                 System.Windows.Forms.MessageBox.Show("No Robot Found", "Message", MessageBoxButtons.OK);
+                                main_timer.Start();
                                 return;
                             }
                         }
@@ -69,6 +70,7 @@ namespace PeltaRio
                             if (new_robot_json == false)
                             {
                                 System.Windows.Forms.MessageBox.Show("No Robot Found", "Message", MessageBoxButtons.OK);
+                                main_timer.Start();
                                 return;
                             }
                         }
@@ -143,8 +145,8 @@ namespace PeltaRio
                         {
                             action_flow_tree.Items.Add(proc);
                         }
-                        main_timer.Start();
                     }
+                    main_timer.Start();
 
         }
     
@@ -278,9 +280,6 @@ namespace PeltaRio
 
                 }
                 save_json_file(false, new_robot_json);
-                // After a direct save the file location is cleared, so the next Save shows the
-                // save dialog again.
-                current_file_loc = null;
             }
 
         }
@@ -305,9 +304,6 @@ namespace PeltaRio
 
             }
             save_json_file(true, new_robot_json);
-            // After save-as the file location is cleared as well, so a later Save asks again for a
-            // location.
-            current_file_loc = null;
 
         }
 
@@ -345,7 +341,7 @@ namespace PeltaRio
                 if (result == true)
                 {
                     // The robot counts as saved once a location is confirmed, before the write is
-                    // attempted.
+                    // attempted; a failed write marks it unsaved again.
                     last_save_status = false;
                     current_file_loc = dlg.FileName.ToString();
 
@@ -375,6 +371,8 @@ namespace PeltaRio
 					                catch (Exception e11)
 					                {
 					                    Console.WriteLine(e11.ToString());
+					                    last_save_status = true;
+					                    System.Windows.Forms.MessageBox.Show("Robot Not Saved", "Message", MessageBoxButtons.OK);
 					                }
                 }
             }
@@ -384,8 +382,8 @@ namespace PeltaRio
 		
                 try
                 {
-                    // The saved flag is cleared before writing, so it is also cleared when the
-                    // write fails.
+                    // The saved flag is cleared before writing and set again when the write
+                    // fails.
                     last_save_status = false;
                     if (File.Exists(current_file_loc))
                     {
@@ -402,6 +400,8 @@ namespace PeltaRio
                 catch (Exception e11)
                 {
                     Console.WriteLine(e11.ToString());
+                    last_save_status = true;
+                    System.Windows.Forms.MessageBox.Show("Robot Not Saved", "Message", MessageBoxButtons.OK);
                 }
             }
         }

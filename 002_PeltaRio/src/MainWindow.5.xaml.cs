@@ -132,8 +132,8 @@ namespace PeltaRio
 
             }
 
-            // Any existing run file is removed and then rewritten with the new action list. Write
-            // errors only go to the console.
+            // Any existing run file is removed and then rewritten with the new action list. A write
+            // error is shown and the run does not start.
             try
             {
                 if (File.Exists(robotpath))
@@ -151,15 +151,15 @@ namespace PeltaRio
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
+                System.Windows.Forms.MessageBox.Show("Robot Not Started", "Message", System.Windows.Forms.MessageBoxButtons.OK);
+                return;
             }
            
             try
             {
                 // The settings are stored as base64-encoded JSON. They are decoded, changed, and
                 // encoded again in the same form.
-                StreamReader file = new StreamReader("Robot/extras/nll21bl.dll");
-                var data = CryptorEngine.Base64Decode(file.ReadToEnd().ToString());
-                file.Close();
+                var data = CryptorEngine.Base64Decode(File.ReadAllText("Robot/extras/nll21bl.dll"));
                 dynamic robot_data_mapt = JsonConvert.DeserializeObject(data);
 
                 // Setting play_recording to "true" switches the stored settings to replay the
@@ -167,14 +167,14 @@ namespace PeltaRio
                 robot_data_mapt["play_recording"] = "true";
                 File.WriteAllText("Robot\\extras\\nll21bl.dll", CryptorEngine.Base64Encode(robot_data_mapt.ToString()));
                 // The main window is minimized before the progress window opens. Any failure in
-                // this block is silently ignored.
+                // this block is shown.
                 WindowState = WindowState.Minimized;
                 var viewport3d_win = new Progress_bar(this);
                 viewport3d_win.Visibility = Visibility.Visible;
             }
             catch
             {
-
+                System.Windows.Forms.MessageBox.Show("Robot Not Started", "Message", System.Windows.Forms.MessageBoxButtons.OK);
             }
         }
 

@@ -229,7 +229,9 @@ namespace PeltaRio
                     }
                     catch
                     {
-                        continue;
+                        // Reported once; the login window stays, so Login can be pressed again.
+                        System.Windows.Forms.MessageBox.Show("Login Not Saved", "Message", System.Windows.Forms.MessageBoxButtons.OK);
+                        break;
                     }
 
                 }
@@ -282,7 +284,8 @@ namespace PeltaRio
                 }
                 catch
                 {
-                    continue;
+                    // The program closes as asked even when the close status cannot be written.
+                    break;
                 }
 
             }
@@ -382,7 +385,8 @@ namespace PeltaRio
             Label file_status = new Label
             {
                 Content = "uploading..",
-                Name = licence_name,
+                // A file name need not be a valid element name, so the row number names the label.
+                Name = "licence_" + count,
                 Margin = new Thickness(200, 15, 0, 0),
                 HorizontalAlignment = System.Windows.HorizontalAlignment.Left,
                 Height = 26,
@@ -391,7 +395,8 @@ namespace PeltaRio
                 Background = System.Windows.Media.Brushes.Blue,
                 Foreground = System.Windows.Media.Brushes.White
             };
-            all_licence_status.Add(licence_name, file_status);
+            // Browsing a file of the same name again replaces its earlier status label.
+            all_licence_status[licence_name] = file_status;
             licence_status.Add("true");
             record_help.Children.Add(file_path);
             record_help.Children.Add(file_status);

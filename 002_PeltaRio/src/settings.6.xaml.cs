@@ -26,10 +26,12 @@ namespace PeltaRio
             // the same catch.
             try
                 {
-                // Passes only when the second character of the key name parses as a digit. For
-                // example, "D7" gives '7' and is accepted. A one-letter name such as "A" throws on
-                // the index, and that exception is caught below as well.
-                Convert.ToInt16(e.Key.ToString()[1].ToString());
+                // Editing keys and numpad digits pass. Other keys pass only when the second
+                // character of the key name parses as a digit. For example, "D7" gives '7' and is
+                // accepted. A one-letter name such as "A" throws on the index, and that exception
+                // is caught below as well.
+                if (!editing_or_numpad_key(e.Key))
+                    Convert.ToInt16(e.Key.ToString()[1].ToString());
                 }
             catch
                 {
@@ -50,10 +52,10 @@ namespace PeltaRio
                     {
 
                     }
-                else
+                else if (!editing_or_numpad_key(e.Key))
                     {
-                    // Non-period keys pass only if the key name's second character is a digit, as
-                    // in Popup_closing_timeout_KeyDown.
+                    // Other keys pass only if the key name's second character is a digit, as in
+                    // Popup_closing_timeout_KeyDown.
                     Convert.ToInt16(e.Key.ToString()[1].ToString());
                     }
                 }
@@ -70,7 +72,8 @@ namespace PeltaRio
             {
             try
                 {
-                Convert.ToInt16(e.Key.ToString()[1].ToString());
+                if (!editing_or_numpad_key(e.Key))
+                    Convert.ToInt16(e.Key.ToString()[1].ToString());
                 }
             catch
                 {
@@ -83,7 +86,8 @@ namespace PeltaRio
             {
             try
                 {
-                Convert.ToInt16(e.Key.ToString()[1].ToString());
+                if (!editing_or_numpad_key(e.Key))
+                    Convert.ToInt16(e.Key.ToString()[1].ToString());
                 }
             catch
                 {
@@ -96,13 +100,13 @@ namespace PeltaRio
             {
             try
                 {
-                // The period passes through, so decimals are allowed here. Every other key must
-                // pass the digit check.
+                // The period passes through, so decimals are allowed here. Every other key but
+                // the editing keys and numpad digits must pass the digit check.
                 if (e.Key.ToString() == "OemPeriod")
                     {
 
                     }
-                else
+                else if (!editing_or_numpad_key(e.Key))
                     {
                     Convert.ToInt16(e.Key.ToString()[1].ToString());
                     }
@@ -118,13 +122,13 @@ namespace PeltaRio
             {
             try
                 {
-                // The period passes through, so decimals are allowed here. Every other key must
-                // pass the digit check.
+                // The period passes through, so decimals are allowed here. Every other key but
+                // the editing keys and numpad digits must pass the digit check.
                 if (e.Key.ToString() == "OemPeriod")
                     {
 
                     }
-                else
+                else if (!editing_or_numpad_key(e.Key))
                     {
                     Convert.ToInt16(e.Key.ToString()[1].ToString());
                     }
@@ -141,8 +145,9 @@ namespace PeltaRio
             try
                 {
                 // This inverted test gives the same rule as the empty-branch form above: the
-                // period skips the check and everything else must parse.
-                if (e.Key.ToString() != "OemPeriod")
+                // period, editing keys and numpad digits skip the check and everything else must
+                // parse.
+                if (e.Key.ToString() != "OemPeriod" && !editing_or_numpad_key(e.Key))
                     {
                     Convert.ToInt16(e.Key.ToString()[1].ToString());
                     }
@@ -160,7 +165,8 @@ namespace PeltaRio
                 {
                 // The check looks at one key at a time. It does not bound the whole port number,
                 // so multi-digit values are never range-checked here.
-                Convert.ToInt16(e.Key.ToString()[1].ToString());
+                if (!editing_or_numpad_key(e.Key))
+                    Convert.ToInt16(e.Key.ToString()[1].ToString());
                 }
             catch
                 {
@@ -174,7 +180,8 @@ namespace PeltaRio
             try
                 {
                 // The check looks at one key at a time. It does not bound the whole port number.
-                Convert.ToInt16(e.Key.ToString()[1].ToString());
+                if (!editing_or_numpad_key(e.Key))
+                    Convert.ToInt16(e.Key.ToString()[1].ToString());
                 }
             catch
                 {
@@ -187,7 +194,8 @@ namespace PeltaRio
             {
             try
                 {
-                Convert.ToInt16(e.Key.ToString()[1].ToString());
+                if (!editing_or_numpad_key(e.Key))
+                    Convert.ToInt16(e.Key.ToString()[1].ToString());
                 }
             catch
                 {
@@ -200,13 +208,21 @@ namespace PeltaRio
             {
             try
                 {
-                Convert.ToInt16(e.Key.ToString()[1].ToString());
+                if (!editing_or_numpad_key(e.Key))
+                    Convert.ToInt16(e.Key.ToString()[1].ToString());
                 }
             catch
                 {
                 System.Windows.Forms.MessageBox.Show("Only Numeric Character", "Message", System.Windows.Forms.MessageBoxButtons.OK);
                 e.Handled = true;
                 }
+            }
+
+        // Backspace, Delete, Tab, the arrow keys and the numpad digits are let through by every
+        // numeric field.
+        private static bool editing_or_numpad_key(Key key)
+            {
+            return key == Key.Back || key == Key.Delete || key == Key.Tab || (key >= Key.Left && key <= Key.Down) || (key >= Key.NumPad0 && key <= Key.NumPad9);
             }
 
         //Handlers_Button_Click event For Toggle Settings Setting and Additional Based On User
