@@ -9,14 +9,14 @@ namespace PeltaRio
     {
         /// <summary>
         /// Selecting "Down" applies it to the step selected in the flow tree. The option list
-        /// closes and its open counter is reset to 0, so the next press of the direction button
-        /// starts from the closed state.
+        /// closes and its counter is set to 1, the closed state, so the next press of the
+        /// direction button opens it.
         /// </summary>
         private void Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Label_Stack_Button_Down_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             this.Menu_visibility_collapse();
             this.Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Button.Content = "Down";
-            this.Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Label_Stack_Count = 0;
+            this.Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Label_Stack_Count = 1;
             this.Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Label_Stack.Visibility = System.Windows.Visibility.Collapsed;
             // The selected tree item is cast to Process, so this handler expects a step to be
             // selected when it fires.

@@ -146,7 +146,7 @@ namespace PeltaRio {
             Mouse_Drag_Stack_Details_Stack_From_Path_Textbox.Visibility = Visibility.Visible;
             Mouse_Drag_Stack_Details_Stack_To_Path_Label.Visibility = Visibility.Visible;
             Mouse_Drag_Stack_Details_Stack_To_Path_Textbox.Visibility = Visibility.Visible;
-            Mouse_Drag_Stack_Menu_Stack_Count = 0;
+            Mouse_Drag_Stack_Menu_Stack_Count = 1;
             Process p = (Process)action_flow_tree.SelectedItem;
             if(p != null) {
                 dynamic tmp = p.action_data;
@@ -167,7 +167,7 @@ namespace PeltaRio {
             Mouse_Drag_Stack_Details_Stack_From_Path_Textbox.Visibility = Visibility.Collapsed;
             Mouse_Drag_Stack_Details_Stack_To_Path_Label.Visibility = Visibility.Collapsed;
             Mouse_Drag_Stack_Details_Stack_To_Path_Textbox.Visibility = Visibility.Collapsed;
-            Mouse_Drag_Stack_Menu_Stack_Count = 0;
+            Mouse_Drag_Stack_Menu_Stack_Count = 1;
             Process p = (Process)action_flow_tree.SelectedItem;
             if(p != null) {
                 dynamic tmp = p.action_data;
@@ -202,7 +202,7 @@ namespace PeltaRio {
             Mouse_Scoll_Stack_Details_Stack.Visibility = Visibility.Visible;
             Mouse_Scoll_Stack_Details_Stack_Path_Label.Visibility = Visibility.Visible;
             Mouse_Scoll_Stack_Details_Stack_Path_Textbox.Visibility = Visibility.Visible;
-            Mouse_Scroll_Stack_Menu_Stack_Count = 0;
+            Mouse_Scroll_Stack_Menu_Stack_Count = 1;
             Process p = (Process)action_flow_tree.SelectedItem;
             if(p != null) {
                 dynamic tmp = p.action_data;
@@ -220,7 +220,7 @@ namespace PeltaRio {
             Mouse_Scoll_Stack_Details_Stack.Visibility = Visibility.Visible;
             Mouse_Scoll_Stack_Details_Stack_Path_Label.Visibility = Visibility.Collapsed;
             Mouse_Scoll_Stack_Details_Stack_Path_Textbox.Visibility = Visibility.Collapsed;
-            Mouse_Scroll_Stack_Menu_Stack_Count = 0;
+            Mouse_Scroll_Stack_Menu_Stack_Count = 1;
             Process p = (Process)action_flow_tree.SelectedItem;
             if(p != null) {
                 dynamic tmp = p.action_data;
@@ -255,7 +255,7 @@ namespace PeltaRio {
             // The button text is set before the list is collapsed, so the chosen word stays shown
             // after the list closes.
             Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Button.Content = "Left";
-            Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Label_Stack_Count = 0;
+            Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Label_Stack_Count = 1;
             Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Label_Stack.Visibility = Visibility.Collapsed;
             Process p = (Process)action_flow_tree.SelectedItem;
             if(p != null) {
@@ -270,7 +270,7 @@ namespace PeltaRio {
         private void Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Label_Stack_Button_Up_Click(object sender,RoutedEventArgs e) {
             Menu_visibility_collapse();
             Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Button.Content = "Up";
-            Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Label_Stack_Count = 0;
+            Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Label_Stack_Count = 1;
             Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Label_Stack.Visibility = Visibility.Collapsed;
             Process p = (Process)action_flow_tree.SelectedItem;
             if(p != null) {
@@ -285,7 +285,7 @@ namespace PeltaRio {
         private void Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Label_Stack_Button_Right_Click(object sender,RoutedEventArgs e) {
             Menu_visibility_collapse();
             Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Button.Content = "Right";
-            Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Label_Stack_Count = 0;
+            Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Label_Stack_Count = 1;
             Mouse_Scroll_Stack_Details_Stack_ScrollDirection_Label_Stack.Visibility = Visibility.Collapsed;
             Process p = (Process)action_flow_tree.SelectedItem;
             if(p != null) {

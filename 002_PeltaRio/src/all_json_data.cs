@@ -195,14 +195,15 @@ namespace PeltaRio
             }
 
             // Unlike the "process" path, this path gives the user no not-found message when no
-            // template matched.
-            if(process_json == "json")
+            // template matched; it returns null then.
+            if(process_json == "json" && new_action != null)
             {
                 // This path returns the parsed JObject without copying it into a Process, so the
                 // caller sees every key, including 'nm'.
                 return JsonConvert.DeserializeObject(new_action);
             }
-            // This null is returned for any process_json value other than the two handled above.
+            // This null is returned for any process_json value other than the two handled above,
+            // and for "json" with no template.
             return null;
         }
 
