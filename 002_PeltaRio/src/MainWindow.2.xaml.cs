@@ -261,10 +261,7 @@ namespace PeltaRio
                         dynamic user_json_array = null;
                         try
                         {
-                            var user_inforeader = new StreamReader(@"Robot/extras/data_temp.json");
-                            var user_json = user_inforeader.ReadToEnd();
-                            user_inforeader.Close();
-                            user_json_array = JsonConvert.DeserializeObject(user_json);
+                            user_json_array = JsonConvert.DeserializeObject(File.ReadAllText(@"Robot/extras/data_temp.json"));
                         }
                         catch { }
 
