@@ -13,18 +13,17 @@ namespace LorveTix {
     /// </summary>
     public partial class MainWindow : Window {
 
-        dynamic array;
+        dynamic request;
         string type, mode;
         dynamic message;
         string[] message_text;
         dynamic value;
-        string temp;
         JArray temp_value;
         string path = "Robot//extras//temp.json";
         string status;
         int time;
         DispatcherTimer timer = new DispatcherTimer();
-        DispatcherTimer timer1 = new DispatcherTimer();
+        DispatcherTimer close_timer = new DispatcherTimer();
 
         public MainWindow() {
 
@@ -40,22 +39,22 @@ namespace LorveTix {
             //read the file
             timer.Tick += timer_Tick;
 
-            //set the value for timer1 to check it's running or not
-            timer1.Interval = TimeSpan.FromSeconds(1);
-            timer1.Tick += timer1_Tick;
+            //set the value for close_timer to check it's running or not
+            close_timer.Interval = TimeSpan.FromSeconds(1);
+            close_timer.Tick += close_timer_Tick;
 
         }
         /// <summary>
         /// Counts down one second per tick. When it reaches zero, it answers "ok" for the user as
         /// if Okay were pressed.
         /// </summary>
-        private void timer1_Tick(object sender, EventArgs e) {
+        private void close_timer_Tick(object sender, EventArgs e) {
             time--;
             if (time <= 0) {
-                timer1.Stop();
+                close_timer.Stop();
                 // Whatever the request type, an expired timeout writes "ok" rather than a choice
                 // or the typed input.
-                array.value = "ok";
+                request.value = "ok";
                 json_wirte();
                 Close();
             }
@@ -69,41 +68,38 @@ namespace LorveTix {
 
                 //read the setting file which is in JSON formate
                 StreamReader reader = new StreamReader("Robot/extras/settings.json");
-                // This local hides the field of the same name, so the settings text never reaches
-                // json_wirte.
                 string temp = reader.ReadToEnd();
                 reader.Close();
-                // This local hides the request field. The popup request itself is loaded later by
-                // read_json.
-                dynamic array = JsonConvert.DeserializeObject(temp);
+                // The popup request itself is loaded later by read_json.
+                dynamic settings = JsonConvert.DeserializeObject(temp);
 
                 //getting the auto_close_popups from the setting file
-                array = array["settings"]["additional"]["auto_close_popups"];
+                settings = settings["settings"]["additional"]["auto_close_popups"];
 
                 //Checking the auto_close_popups is on or off in setting file
-                status = array["status"].ToString();
+                status = settings["status"].ToString();
 
                 // The status is compared as text, so both a JSON 1 and a JSON "1" turn auto-close
                 // on.
                 if (status == "1") {
 
-                    //Stop the timer is wait for running timer1
+                    //Stop the timer is wait for running close_timer
                     timer.Stop();
 
                     //atlest set the pop-up close time in a particular file or not
                     try {
                         //Get the time from setting json file
-                        time = array["popup_closing_timeout"];
+                        time = settings["popup_closing_timeout"];
                         // A missing or non-numeric popup_closing_timeout throws here and lands in
                         // the catch below.
                         auto_close();
                     } catch {
                         //if popup_closing_timeout is not set in setting file then it will execute
-                        timer1.Stop();
+                        close_timer.Stop();
                         // The request has not been loaded by read_json yet, so it is loaded here
                         // to take the "ok" answer.
-                        this.array = JsonConvert.DeserializeObject(File.ReadAllText(path));
-                        this.array.value = "ok";
+                        request = JsonConvert.DeserializeObject(File.ReadAllText(path));
+                        request.value = "ok";
                         json_wirte();
                         Close();
                     }
@@ -117,7 +113,7 @@ namespace LorveTix {
             }
         }
         private void auto_close() {
-            // A timeout of 0 still shows the request. timer1 then closes it after one tick,
+            // A timeout of 0 still shows the request. close_timer then closes it after one tick,
             // because time reaches 0 on the first decrement.
             if (time >= 0) {
 
@@ -125,14 +121,14 @@ namespace LorveTix {
                 read_json();
 
                 //Starting the close window timer
-                timer1.Start();
+                close_timer.Start();
             } else {
                 //Stopping the close window timer
-                timer1.Stop();
+                close_timer.Stop();
 
                 //saving the values into the request, which read_json has not loaded
-                array = JsonConvert.DeserializeObject(File.ReadAllText(path));
-                array.value = "ok";
+                request = JsonConvert.DeserializeObject(File.ReadAllText(path));
+                request.value = "ok";
                 json_wirte();
 
                 //closing the window
@@ -154,15 +150,15 @@ namespace LorveTix {
                     string temp = reader.ReadToEnd();
 
                     //Mapping the whole data into JSON array using NEWTONSOFT.JSON
-                    array = JsonConvert.DeserializeObject(temp);
+                    request = JsonConvert.DeserializeObject(temp);
 
                     //creating the dynamic variable to store all the values from the JSON file which is mapped in ARRAY
-                    type = array["type"];
+                    type = request["type"];
                     // For input_box, choice_box and message_box, mode must convert to an int. For
                     // example, "3" gives three fields or buttons.
-                    mode = array["mode"];
-                    message = array["message"];
-                    value = array["value"];
+                    mode = request["mode"];
+                    message = request["message"];
+                    value = request["value"];
                     //Checking the type if it is Pop-Up,Input_box,Choice_box,Message_box to change the status into particular TYPE values
                     if (type == "pop_up") {
                         //Setting up the visibility of Grid
@@ -199,8 +195,7 @@ namespace LorveTix {
                         // "2" with three messages overflows message_text at index 2.
                         int i = 0;
                         foreach (var item in message) {
-                            string text = (string)item;
-                            message_text[i] = text;
+                            message_text[i] = (string)item;
                             i += 1;
                         }
                         text_box_generate(Convert.ToInt32(mode));
@@ -233,8 +228,7 @@ namespace LorveTix {
             // and any other count shows none.
             int i = 0;
             foreach (var item in message) {
-                string text = (string)item;
-                message_text[i] = text;
+                message_text[i] = (string)item;
                 i += 1;
             }
             if (number == 1) {
@@ -280,17 +274,17 @@ namespace LorveTix {
             // Each field adds a label and then a text box, so text box i always sits at child
             // index 2*i+1. Save_Button_Click_1 relies on this order.
             for (int i = 0; i < n; i++) {
-                Label textblock = new Label();
-                textblock.DataContext = string.Format("Label {0}", i);
-                textblock.Width = 120;
-                textblock.Height = 30;
-                textblock.VerticalAlignment = VerticalAlignment.Top;
-                textblock.HorizontalAlignment = HorizontalAlignment.Left;
-                textblock.HorizontalContentAlignment = HorizontalAlignment.Left;
-                textblock.VerticalContentAlignment = VerticalAlignment.Center;
-                textblock.Content = message_text[i] + " :";
+                Label label = new Label();
+                label.DataContext = string.Format("Label {0}", i);
+                label.Width = 120;
+                label.Height = 30;
+                label.VerticalAlignment = VerticalAlignment.Top;
+                label.HorizontalAlignment = HorizontalAlignment.Left;
+                label.HorizontalContentAlignment = HorizontalAlignment.Left;
+                label.VerticalContentAlignment = VerticalAlignment.Center;
+                label.Content = message_text[i] + " :";
                 // Rows are 30 units apart. For example, field 2 sits at top 30+60=90.
-                textblock.Margin = new Thickness(50, 30 + (30 * i), 0, 0);
+                label.Margin = new Thickness(50, 30 + (30 * i), 0, 0);
 
                 TextBox textBox = new TextBox();
                 //Setting the name of the Input Box
@@ -305,7 +299,7 @@ namespace LorveTix {
                 textBox.HorizontalContentAlignment = HorizontalAlignment.Left;
                 textBox.Text = "Type here";
                 textBox.Margin = new Thickness(170, 30 + (30 * i), 0, 0);
-                Input_Box_Text_Grid.Children.Add(textblock);
+                Input_Box_Text_Grid.Children.Add(label);
                 Input_Box_Text_Grid.Children.Add(textBox);
             }
             // Grows the grid to fit its rows. For example, n=3 gives 100+90=190.
@@ -316,14 +310,13 @@ namespace LorveTix {
         private void json_wirte() {
             // Writes the whole request object back to temp.json with its "value" replaced. The
             // other keys the robot sent are kept.
-            temp = JsonConvert.SerializeObject(array, Formatting.Indented);
-            File.WriteAllText(path, temp);
+            File.WriteAllText(path, JsonConvert.SerializeObject(request, Formatting.Indented));
         }
 
         //going to execute when click in a Okay button
         private void Ok_Button_Click(object sender, RoutedEventArgs e) {
             //saving and json writting
-            array.value = "ok";
+            request.value = "ok";
             json_wirte();
             Close();
         }
@@ -339,7 +332,7 @@ namespace LorveTix {
             }
 
             //Storing the input values to the file
-            array.value = temp_value;
+            request.value = temp_value;
             json_wirte();
             Close();
         }
@@ -347,7 +340,7 @@ namespace LorveTix {
         //going to execute when click in a Choice_Box_First_Button button
         private void Choice_Box_First_Button_Click(object sender, RoutedEventArgs e) {
             //saving and json writting
-            array.value = message_text[0];
+            request.value = message_text[0];
             json_wirte();
             Close();
         }
@@ -355,7 +348,7 @@ namespace LorveTix {
         //going to execute when click in a Choice_Box_Second_Button button
         private void Choice_Box_Second_Button_Click(object sender, RoutedEventArgs e) {
             //saving and json writting
-            array.value = message_text[1];
+            request.value = message_text[1];
             json_wirte();
             Close();
         }
@@ -363,7 +356,7 @@ namespace LorveTix {
         //going to execute when click in a Choice_Box_Third_Button button
         private void Choice_Box_Third_Button_Click(object sender, RoutedEventArgs e) {
             //saving and json writting
-            array.value = message_text[2];
+            request.value = message_text[2];
             json_wirte();
             Close();
         }
@@ -371,7 +364,7 @@ namespace LorveTix {
         //going to execute when click in a Choice_Box_Four_Button button
         private void Choice_Box_Four_Button_Click(object sender, RoutedEventArgs e) {
             //saving and json writting
-            array.value = message_text[3];
+            request.value = message_text[3];
             json_wirte();
             Close();
         }
