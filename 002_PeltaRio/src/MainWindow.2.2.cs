@@ -1,8 +1,0 @@
-using System.Windows;
-
-namespace PeltaRio
-{
-    public partial class MainWindow : Window
-    {
-    }
-}

@@ -1,8 +1,0 @@
-namespace PeltaRio
-{
-	using System.Windows;
-
-	public partial class settings : Window
-	{
-	}
-}
