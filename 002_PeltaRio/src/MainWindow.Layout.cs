@@ -9,12 +9,12 @@ using System.Windows.Media.Imaging;
 namespace PeltaRio
 {
     /// <summary>
-    /// The window's view, built in code from the MainWindow.25 controls.
+    /// The window's view, built in code from the controls of MainWindow.Controls.cs.
     /// </summary>
     public partial class MainWindow : Window
     {
         /// <summary>
-        /// Places the MainWindow.25 controls into the window and wires their events once.
+        /// Places the controls of MainWindow.Controls.cs into the window and wires their events once.
         /// </summary>
         private void InitializeComponent()
         {
