@@ -40,14 +40,12 @@ namespace PeltaRio
             int width = Screen.PrimaryScreen.Bounds.Width;
             int height = Screen.PrimaryScreen.Bounds.Height;
             Screen screen = this.findScreen(@"\\.\DISPLAY2");
-            int num = screen.Bounds.Width;
-            int num2 = screen.Bounds.Height;
-            base.Width = (double)width;
-            base.Height = (double)height;
+            this.Width = width;
+            this.Height = height;
             this.WindowState = System.Windows.WindowState.Maximized;
             // Handler must be detached before the window closes, or the hook keeps writing to a
             // closed window's label.
-            this.mouseHook.MouseMove += new global::System.Windows.Forms.MouseEventHandler(this.mouseHook_MouseMove);
+            this.mouseHook.MouseMove += this.mouseHook_MouseMove;
             this.mouseHook.Start();
         }
 
@@ -57,9 +55,7 @@ namespace PeltaRio
             // click point.
             this.last_x_pos = e.X;
             this.last_y_pos = e.Y;
-            System.Windows.Controls.Label coordinate_label = this.Coordinate_label;
-            string content = "X : " + e.X.ToString() + " , Y : " + e.Y.ToString() + "   Double Click to Copy Coordinates to CLipboard. Right Click to Exit";
-            coordinate_label.Content = content;
+            this.Coordinate_label.Content = "X : " + e.X.ToString() + " , Y : " + e.Y.ToString() + "   Double Click to Copy Coordinates to CLipboard. Right Click to Exit";
             
         }
 
@@ -69,9 +65,8 @@ namespace PeltaRio
             // never null.
             Screen screen = (from s in Screen.AllScreens
                              where s.DeviceName == screenName
-                             select s).FirstOrDefault<Screen>();
-            bool flag = screen == null;
-            if (flag)
+                             select s).FirstOrDefault();
+            if (screen == null)
             {
                 screen = Screen.AllScreens[0];
             }
@@ -82,13 +77,13 @@ namespace PeltaRio
         {
             // Removing a freshly built delegate works because delegate equality compares target
             // and method.
-            this.mouseHook.MouseMove -= new global::System.Windows.Forms.MouseEventHandler(this.mouseHook_MouseMove);
+            this.mouseHook.MouseMove -= this.mouseHook_MouseMove;
             this.mouseHook.Stop();
             // Clipboard text has the form "x,y", for example "640,480".
-            global::System.Windows.Forms.Clipboard.SetText(this.last_x_pos.ToString() + "," + this.last_y_pos.ToString());
+            System.Windows.Forms.Clipboard.SetText(this.last_x_pos.ToString() + "," + this.last_y_pos.ToString());
             this.main_gui.main_timer.Start();
             this.main_gui.Show();
-            base.Close();
+            this.Close();
             // Re-enabled after Close so the menu cannot reopen this helper while it is still
             // showing.
             this.main_gui.icon_menue.IsEnabled = true;
@@ -96,7 +91,7 @@ namespace PeltaRio
 
         private async void Window_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            this.mouseHook.MouseMove -= new global::System.Windows.Forms.MouseEventHandler(this.mouseHook_MouseMove);
+            this.mouseHook.MouseMove -= this.mouseHook_MouseMove;
             this.mouseHook.Stop();
             System.Windows.Forms.Clipboard.SetText(this.last_x_pos.ToString() + "," + this.last_y_pos.ToString());
             this.Copied_info.Visibility = System.Windows.Visibility.Visible;
@@ -119,7 +114,7 @@ namespace PeltaRio
             }
             this.main_gui.main_timer.Start();
             this.main_gui.Show();
-            base.Close();
+            this.Close();
             this.main_gui.icon_menue.IsEnabled = true;
         }
 

@@ -52,10 +52,10 @@ namespace PeltaRio
                 // Writes the same content again, so the file matches what the form is about to
                 // show.
                 System.IO.File.WriteAllText("Robot/extras/settings.json", JsonConvert.SerializeObject(jsonObject, Formatting.Indented));
-                popup_closing_timeout.Text = (string)(jsonObject["settings"]["additional"]["auto_close_popups"]["popup_closing_timeout"].ToString());
+                popup_closing_timeout.Text = jsonObject["settings"]["additional"]["auto_close_popups"]["popup_closing_timeout"].ToString();
                 // The flag is compared as text: only "1" selects Yes, and any other value,
                 // including "0" or an empty string, selects No.
-                if ((string)(jsonObject["settings"]["additional"]["auto_close_popups"]["status"].ToString()) == "1")
+                if (jsonObject["settings"]["additional"]["auto_close_popups"]["status"].ToString() == "1")
                 {
                     Popup_status_yes.IsChecked = true;
                 }
@@ -63,14 +63,14 @@ namespace PeltaRio
                 {
                     Popup_status_no.IsChecked = true;
                 }
-                default_wait_between_actions.Text = (string)(jsonObject["settings"]["additional"]["default_wait_between_actions"].ToString());
+                default_wait_between_actions.Text = jsonObject["settings"]["additional"]["default_wait_between_actions"].ToString();
                 // This value is cast straight from the token, unlike the other fields, which go
                 // through ToString.
                 image_matching_confidence_text.Text = (string)(jsonObject["settings"]["additional"]["image_matching_confidence"]);
-                increment_factor.Text = (string)(jsonObject["settings"]["handlers"]["arithmetic"]["increment_factor"].ToString());
-                decrement_factor.Text = (string)(jsonObject["settings"]["handlers"]["arithmetic"]["decrement_factor"].ToString());
+                increment_factor.Text = jsonObject["settings"]["handlers"]["arithmetic"]["increment_factor"].ToString();
+                decrement_factor.Text = jsonObject["settings"]["handlers"]["arithmetic"]["decrement_factor"].ToString();
                 // As with the popup flag, only "1" selects Yes.
-                if ((string)(jsonObject["settings"]["handlers"]["application"]["minimize_all_applications_before_launch_app"].ToString()) == "1")
+                if (jsonObject["settings"]["handlers"]["application"]["minimize_all_applications_before_launch_app"].ToString() == "1")
                 {
                     App_min_window_yes.IsChecked = true;
                 }
@@ -78,34 +78,34 @@ namespace PeltaRio
                 {
                     App_min_window_no.IsChecked = true;
                 }
-                mouse_move_time.Text = (string)(jsonObject["settings"]["handlers"]["mouse"]["mouse_move_time"].ToString());
-                time_between_keystroke_events.Text = (string)(jsonObject["settings"]["handlers"]["keyboard"]["time_between_keystroke_events"].ToString());
-                typing_speed.Text = (string)(jsonObject["settings"]["handlers"]["keyboard"]["typing_speed"].ToString());
-                imap_port.Text = (string)(jsonObject["settings"]["handlers"]["mail"]["imap_port"].ToString());
-                smtp_port.Text = (string)(jsonObject["settings"]["handlers"]["mail"]["smtp_port"].ToString());
-                wait_for_terminal_opening.Text = (string)(jsonObject["settings"]["handlers"]["terminal"]["wait_for_terminal_opening"].ToString());
-                timeout_period_for_opening.Text = (string)(jsonObject["settings"]["handlers"]["terminal"]["timeout_period_for_opening"].ToString());
-                path.Text = (string)(jsonObject["settings"]["logs"]["path"].ToString());
+                mouse_move_time.Text = jsonObject["settings"]["handlers"]["mouse"]["mouse_move_time"].ToString();
+                time_between_keystroke_events.Text = jsonObject["settings"]["handlers"]["keyboard"]["time_between_keystroke_events"].ToString();
+                typing_speed.Text = jsonObject["settings"]["handlers"]["keyboard"]["typing_speed"].ToString();
+                imap_port.Text = jsonObject["settings"]["handlers"]["mail"]["imap_port"].ToString();
+                smtp_port.Text = jsonObject["settings"]["handlers"]["mail"]["smtp_port"].ToString();
+                wait_for_terminal_opening.Text = jsonObject["settings"]["handlers"]["terminal"]["wait_for_terminal_opening"].ToString();
+                timeout_period_for_opening.Text = jsonObject["settings"]["handlers"]["terminal"]["timeout_period_for_opening"].ToString();
+                path.Text = jsonObject["settings"]["logs"]["path"].ToString();
                 // Only these four values are recognised; any other value leaves all four log reset
                 // buttons as they were.
-                if ((string)(jsonObject["settings"]["logs"]["log_reset"].ToString()) == "daily")
+                if (jsonObject["settings"]["logs"]["log_reset"].ToString() == "daily")
                 {
                     log_reset_daily.IsChecked = true;
-                }else if ((string)(jsonObject["settings"]["logs"]["log_reset"].ToString()) == "monthly")
+                }else if (jsonObject["settings"]["logs"]["log_reset"].ToString() == "monthly")
                 {
                     log_reset_monthly.IsChecked = true;
-                }else if ((string)(jsonObject["settings"]["logs"]["log_reset"].ToString()) == "weekly")
+                }else if (jsonObject["settings"]["logs"]["log_reset"].ToString() == "weekly")
                 {
                     log_reset_weekly.IsChecked = true;
                 }
-                else if ((string)(jsonObject["settings"]["logs"]["log_reset"].ToString()) == "yearly")
+                else if (jsonObject["settings"]["logs"]["log_reset"].ToString() == "yearly")
                 {
                     log_reset_yearly.IsChecked = true;
                 }
                 // The ip and server_address fields both come from the server section and are
                 // filled independently of each other.
-                ip.Text = (string)(jsonObject["settings"]["server"]["ip"].ToString());
-                server_address.Text = (string)(jsonObject["settings"]["server"]["server_address"].ToString());
+                ip.Text = jsonObject["settings"]["server"]["ip"].ToString();
+                server_address.Text = jsonObject["settings"]["server"]["server_address"].ToString();
             }
                 
             
