@@ -39,19 +39,17 @@ namespace PeltaRio
                             // still shown.
                             if ((param["type"]).ToString() == "next_action") { DateTime_On_Failure_Menu_Select.Header = "Next Action"; } else if ((param["type"]).ToString() == "wait_time") { DateTime_On_Failure_Menu_Select.Header = "Wait Time"; } else if ((param["type"]).ToString() == "retry") { DateTime_On_Failure_Menu_Select.Header = "Retry"; } else if ((param["type"]).ToString() == "search_on_windows") { DateTime_On_Failure_Menu_Select.Header = "Search on Windows"; } else if ((param["type"]).ToString() == "message_box") { DateTime_On_Failure_Menu_Select.Header = "Message Box"; }
 
-                            JObject Param01 = new JObject();
-                            Param01 = (JObject)param["params"];
+                            JObject params_data = (JObject)param["params"];
                             // A link without "value" throws here before param is replaced, so the
                             // chain stops at this link.
-                            DateTime_On_Failure_Value.Text = (Param01["value"]).ToString();
+                            DateTime_On_Failure_Value.Text = (params_data["value"]).ToString();
                             // Cleared before the lookup so that a missing "perform" leaves param
                             // null and ends the loop on the next pass.
                             param = null;
 
-                            switch (Param01.ContainsKey("perform"))
+                            if (params_data.ContainsKey("perform"))
                             {
-                                case true: param = (JObject)Param01["perform"]; break;
-                                case false: break;
+                                param = (JObject)params_data["perform"];
                             }
                         }
                         catch (Exception) { break; }
@@ -62,8 +60,7 @@ namespace PeltaRio
                         {
                             param.ContainsKey("params");
 
-                            JObject Param01 = new JObject();
-                            Param01 = (JObject)param["params"];
+                            JObject params_data = (JObject)param["params"];
 
                             // Counts the extra panels. For a chain of three handlers it ends at 2,
                             // and the panels get the numbers 1 and 2.
@@ -73,10 +70,9 @@ namespace PeltaRio
                             Create_Dynamic_On_Failure_StackPanel(Dynamic_On_Failure, DateTime_On_Failure_Stack, param);
                             param = null;
 
-                            switch (Param01.ContainsKey("perform"))
+                            if (params_data.ContainsKey("perform"))
                             {
-                                case true: param = (JObject)Param01["perform"]; break;
-                                case false: break;
+                                param = (JObject)params_data["perform"];
                             }
                         }
                         catch (Exception) { break; }
@@ -94,44 +90,44 @@ namespace PeltaRio
 
             // Compares IsVisible as text, so this is true whenever the stack is not shown,
             // including when its parent is hidden. That click then makes it Visible.
-            switch (DateTime_Stack.IsVisible.ToString() != "True")
+            if (DateTime_Stack.IsVisible.ToString() != "True")
             {
-                case true: DateTime_Stack.Visibility = Visibility.Visible; break;
-                case false: DateTime_Stack.Visibility = Visibility.Collapsed; break;
+                DateTime_Stack.Visibility = Visibility.Visible;
             }
+            else { DateTime_Stack.Visibility = Visibility.Collapsed; }
         }
 
         private void DateTime_Advance_Button_Click(object sender, RoutedEventArgs e)
         {
             Menu_visibility_collapse();
 
-            switch (DateTime_Advance_Stack.IsVisible.ToString() != "True")
+            if (DateTime_Advance_Stack.IsVisible.ToString() != "True")
             {
-                case true: DateTime_Advance_Stack.Visibility = Visibility.Visible; break;
-                case false: DateTime_Advance_Stack.Visibility = Visibility.Collapsed; break;
+                DateTime_Advance_Stack.Visibility = Visibility.Visible;
             }
+            else { DateTime_Advance_Stack.Visibility = Visibility.Collapsed; }
         }
 
         private void DateTime_On_Failure_Button_Click(object sender, RoutedEventArgs e)
         {
             Menu_visibility_collapse();
 
-            switch (DateTime_On_Failure_Stack.IsVisible.ToString() != "True")
+            if (DateTime_On_Failure_Stack.IsVisible.ToString() != "True")
             {
-                case true: DateTime_On_Failure_Stack.Visibility = Visibility.Visible; break;
-                case false: DateTime_On_Failure_Stack.Visibility = Visibility.Collapsed; break;
+                DateTime_On_Failure_Stack.Visibility = Visibility.Visible;
             }
+            else { DateTime_On_Failure_Stack.Visibility = Visibility.Collapsed; }
         }
 
         private void DateTime_Stack_Button_Click(object sender, RoutedEventArgs e)
         {
             Menu_visibility_collapse();
 
-            switch (DateTime_Stack_Button_Stack.IsVisible.ToString() != "True")
+            if (DateTime_Stack_Button_Stack.IsVisible.ToString() != "True")
             {
-                case true: DateTime_Stack_Button_Stack.Visibility = Visibility.Visible; break;
-                case false: DateTime_Stack_Button_Stack.Visibility = Visibility.Collapsed; break;
+                DateTime_Stack_Button_Stack.Visibility = Visibility.Visible;
             }
+            else { DateTime_Stack_Button_Stack.Visibility = Visibility.Collapsed; }
         }
 
         /// <summary>

@@ -81,8 +81,7 @@ namespace PeltaRio
                                 
                             }
 
-                            var second_on_failure_data = new JObject();
-                            second_on_failure_data = (JObject)on_failure_data["params"];
+                            var second_on_failure_data = (JObject)on_failure_data["params"];
                             // Every node is expected to have params.value. If it is missing, the
                             // exception stops the walk after the headers set so far.
                             Keyboard_On_Failure_Value.Text = second_on_failure_data["value"].ToString();
@@ -109,8 +108,7 @@ namespace PeltaRio
                             // This throws on null as above, so the final node in the chain is the
                             // last one given a panel.
                             on_failure_data.ContainsKey("params");
-                            var third_on_failure_data = new JObject();
-                            third_on_failure_data = (JObject)on_failure_data["params"];
+                            var third_on_failure_data = (JObject)on_failure_data["params"];
                             // Counted before the panel is created, so the first extra node gets
                             // number 1.
                             Dynamic_On_Failure++;

@@ -72,18 +72,17 @@ namespace PeltaRio
                                 Mouse_Click_On_Failure_Menu_Select.Header = "Message Box";
                             }
 
-                            var navi = new JObject();
-                            navi = (JObject)perform["params"];
+                            var params_data = (JObject)perform["params"];
                             // Throws if params or value is missing, which ends the walk before any
                             // dynamic panel is created.
-                            Mouse_Click_On_Failure_Value_Text.Text = navi["value"].ToString();
+                            Mouse_Click_On_Failure_Value_Text.Text = params_data["value"].ToString();
 
                             // Cleared before the lookup so a handler without a nested perform
                             // leaves null and the next pass stops on it.
                             perform = null;
-                            if (navi.ContainsKey("perform"))
+                            if (params_data.ContainsKey("perform"))
                             {
-                                perform = (JObject)navi["perform"];
+                                perform = (JObject)params_data["perform"];
                             }
                         }
                         catch (Exception ex) {
@@ -94,8 +93,7 @@ namespace PeltaRio
                         try
                         {
                             var params_val = perform.ContainsKey("params");
-                            var navi = new JObject();
-                            navi = (JObject)perform["params"];                              
+                            var params_data = (JObject)perform["params"];
 
                             // Incremented before the call so the first dynamic panel gets index 1.
                             Dynamic_On_Failure++;
@@ -103,9 +101,9 @@ namespace PeltaRio
                             // value from it.
                             Create_Dynamic_On_Failure_StackPanel(Dynamic_On_Failure, Mouse_Click_On_Failure, perform);
                             perform = null;
-                            if (navi.ContainsKey("perform"))
+                            if (params_data.ContainsKey("perform"))
                             {
-                                perform = (JObject)navi["perform"];
+                                perform = (JObject)params_data["perform"];
                             }
                         }
                         catch (Exception ex)

@@ -74,8 +74,7 @@ namespace PeltaRio
 
             string Params = null;
             int j = 0;
-            JObject Next_jobj = new JObject();
-            Next_jobj = null;
+            JObject Next_jobj = null;
             foreach (string type in Temp_Action)
             {
                 if (type.ToLower() == "next action")
