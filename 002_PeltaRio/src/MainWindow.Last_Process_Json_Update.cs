@@ -43,7 +43,7 @@ namespace PeltaRio
                             // The counter resets per row, so the first TextBox of a row is the key
                             // value and the second is the repeat count; any later TextBox in the
                             // same row is skipped.
-                            int index_njkk = 0;
+                            int textbox_index = 0;
                             foreach (dynamic ctrl in stack.Children)
                             {
                                 if (ctrl.GetType().ToString() == "System.Windows.Controls.Grid")
@@ -70,15 +70,15 @@ namespace PeltaRio
                                 if (ctrl.GetType().ToString() == "System.Windows.Controls.TextBox")
                                 {
                                     __keys_textbox = (TextBox)ctrl;
-                                    if (index_njkk == 0)
+                                    if (textbox_index == 0)
                                     {
                                         _keyboard_value.Add(__keys_textbox.Text);
                                     }
-                                    else if(index_njkk == 1)
+                                    else if(textbox_index == 1)
                                     {
                                         _keyboard_count.Add(__keys_textbox.Text);
                                     }
-                                    index_njkk++;
+                                    textbox_index++;
                                 }
                             }
                         }
@@ -93,7 +93,7 @@ namespace PeltaRio
                         // the image path and the second as the text.
                         foreach (StackPanel stack in Keyboard_Type_On_Image_Stackpanel.Children)
                         {
-                            int index_njkk = 0;
+                            int textbox_index = 0;
                             foreach (dynamic ctrl in stack.Children)
                             {
                                 if (ctrl.GetType().ToString() == "System.Windows.Controls.Grid")
@@ -114,21 +114,21 @@ namespace PeltaRio
                                 if (ctrl.GetType().ToString() == "System.Windows.Controls.TextBox")
                                 {
                                     __type_textbox = (TextBox)ctrl;
-                                    if (index_njkk == 0)
+                                    if (textbox_index == 0)
                                     {
                                         _keyboard_path.Add(__type_textbox.Text);
                                     }
-                                    else if (index_njkk == 1)
+                                    else if (textbox_index == 1)
                                     {
                                         _keyboard_value.Add(__type_textbox.Text);
                                     }
-                                    index_njkk++;
+                                    textbox_index++;
                                 }
                                 if(ctrl.GetType().ToString() == "System.Windows.Controls.WrapPanel")
                                 {
                                     WrapPanel temp_wrap = (WrapPanel)ctrl;
                                     // Within the WrapPanel the first TextBox is x and the second
-                                    // is y, and this counter is separate from index_njkk, so
+                                    // is y, and this counter is separate from textbox_index, so
                                     // coordinate boxes do not shift the value and path slots.
                                     int index_text = 0;
                                     foreach (dynamic ctrl3rd in temp_wrap.Children)

@@ -370,8 +370,7 @@ namespace PeltaRio
                     // (1) gives A D B C D, and removing index 4 leaves A D B C.
                     if (sourceindex > dropindex) 
                     {
-                        var sourceindex2 = dropindex;
-                        action_flow_tree.Items.Insert(sourceindex2, action_flow_item_remove);
+                        action_flow_tree.Items.Insert(dropindex, action_flow_item_remove);
                         action_flow_tree.Items.RemoveAt(sourceindex+1);
                     } else
                     {
@@ -379,8 +378,7 @@ namespace PeltaRio
                         // keeps its index because it sits before the insert point. With A B C D,
                         // moving B (1) onto D (3) gives A B C D B, and removing index 1 leaves A C
                         // D B.
-                        var sourceindex2 = dropindex + 1;
-                        action_flow_tree.Items.Insert(sourceindex2, action_flow_item_remove);
+                        action_flow_tree.Items.Insert(dropindex + 1, action_flow_item_remove);
                         action_flow_tree.Items.RemoveAt(sourceindex);
                     }
                     

@@ -26,11 +26,11 @@ namespace PeltaRio
             // string literal.
             dynamic new_action = null;
 
-            // The group names here match the 'a_type' values in action_name1. A group added there
+            // The group names here match the 'a_type' values in action_catalogue. A group added there
             // needs a branch here too, or its actions end up in the not-found message.
             if (action_type == "keyboard")
             {
-                // The action names in each branch match the 'sub_type' keys in action_name1 and
+                // The action names in each branch match the 'sub_type' keys in action_catalogue and
                 // the 'action' value inside each template.
                 if (action == "type_on_image")
                 {
@@ -153,33 +153,33 @@ namespace PeltaRio
                     // the literals parse without being rewritten into strict JSON. With no target
                     // type given, the result is a JObject, and each indexer below returns a
                     // JToken.
-                    dynamic array1 = JsonConvert.DeserializeObject(new_action);
+                    dynamic template = JsonConvert.DeserializeObject(new_action);
 
                     // Every template has action_id 0. Each fresh step therefore starts at id 0
                     // until the caller assigns a real one.
-                    process_o.action_number = array1["action_id"];
+                    process_o.action_number = template["action_id"];
                     // The template's "type" is its group, such as "mouse_event", and that group is
                     // stored in action_name.
-                    process_o.action_name = array1["type"];
+                    process_o.action_name = template["type"];
                     // The template's "action" is its specific action, such as "click", and that
                     // action is stored in action_type.
-                    process_o.action_type = array1["action"];
+                    process_o.action_type = template["action"];
                     // The display name is looked up from the template's own "action" value, not
                     // from the action argument. For "datetime" these two can differ, because that
                     // group ignores the argument.
-                    process_o.name_display = robot_action_list.Get_action_relative_name(array1["action"].ToString());
+                    process_o.name_display = robot_action_list.Get_action_relative_name(template["action"].ToString());
 
 
                     // The data, on_success and on_failure sections are assigned as JTokens
                     // straight from the parsed template. Each call parses the string again, so no
                     // two steps share these objects.
-                    process_o.action_data = array1["data"];
+                    process_o.action_data = template["data"];
                     // The property name action_sucess is used exactly as the Process record
                     // defines it.
-                    process_o.action_sucess = array1["on_success"];
+                    process_o.action_sucess = template["on_success"];
                     // Every template carries the same failure handler: a 'message_box' with the
                     // text 'failure', followed by a 'next_action' with the value '0'.
-                    process_o.action_failure = array1["on_failure"];
+                    process_o.action_failure = template["on_failure"];
 
                 }
                 else
@@ -856,7 +856,7 @@ namespace PeltaRio
         /// map from action keys to labels. Some entries end with trailing commas, which Json.NET
         /// accepts. The keys must stay in step with the branches in find_new_object.
         /// </summary>
-        public static Object action_name1 = @"[{
+        public static Object action_catalogue = @"[{
                                                    'a_type':'keyboard',
                                                    'g_type':'Keyboard',
                                                    'sub_type':[{

@@ -46,23 +46,23 @@ namespace PeltaRio
         /// Looks up the display name for an action key in the action-type catalogue, stopping at
         /// the first group that defines it.
         /// </summary>
-        public static string Get_action_relative_name(string action_type1)
+        public static string Get_action_relative_name(string action_type)
         {
             // The catalogue is parsed again on every call. Get_action_list calls this once per
             // step.
-            dynamic o = JsonConvert.DeserializeObject((string)all_json_data.action_name1);
-            dynamic action_type2 = null;
+            dynamic catalogue = JsonConvert.DeserializeObject((string)all_json_data.action_catalogue);
+            dynamic display_name = null;
 
 
-            foreach (var z in o)
+            foreach (var group in catalogue)
             {
                 try
                 {
                     // Only the first object in each group's sub_type array is searched. A missing
                     // key gives null, so the loop moves on. A group without sub_type throws, and
                     // the catch skips that group.
-                    action_type2 = z["sub_type"][0][action_type1];
-                    if (action_type2 != null)
+                    display_name = group["sub_type"][0][action_type];
+                    if (display_name != null)
                     {
                         break;
                     }
@@ -72,25 +72,24 @@ namespace PeltaRio
 
 
             // Returns null when no group has a display name for the action.
-            return (string)action_type2;
+            return (string)display_name;
         }
         public static ObservableCollection<Process> Get_action_list(string robot_loc)
         {
             ObservableCollection<Process> all_action = new ObservableCollection<Process>();
-            dynamic root1;
+            dynamic robot_json;
             int i = 0;
             // The using block closes the file even when parsing or a missing key throws partway
             // through.
             using (StreamReader r = new StreamReader(robot_loc))
             {
-                var json2 = r.ReadToEnd();
-                root1 = JsonConvert.DeserializeObject(json2);
+                robot_json = JsonConvert.DeserializeObject(r.ReadToEnd());
                 //access robot data
-                string robot_data = root1["robot"].ToString();
+                string robot_data = robot_json["robot"].ToString();
 
                 // Only the first task's actionlist is loaded. Steps from any other task in the
                 // file are ignored.
-                foreach (var a in root1["robot"][0]["tasklist"][0]["actionlist"])
+                foreach (var a in robot_json["robot"][0]["tasklist"][0]["actionlist"])
                 {
                     i++;
                     {
@@ -119,25 +118,25 @@ namespace PeltaRio
         /// </summary>
         public static ObservableCollection<event_type> action_list()
         {
-            dynamic root11 = JsonConvert.DeserializeObject((string)all_json_data.action_name1);
+            dynamic catalogue = JsonConvert.DeserializeObject((string)all_json_data.action_catalogue);
             ObservableCollection<event_type> event_actions = new ObservableCollection<event_type>();
             event_type event_name = null;
-            foreach (var sd in root11)
+            foreach (var group in catalogue)
             {
                 // Each group gets a fresh event_type, so actions are never shared between groups.
                 event_name = new event_type();
-                event_name.event_name = (string)sd["g_type"];
+                event_name.event_name = (string)group["g_type"];
                
-                foreach (var se in sd["sub_type"]) 
+                foreach (var sub_type in group["sub_type"]) 
                 {                   
-                    foreach (var sdb in se)
+                    foreach (var action in sub_type)
                     {
                         event_name.all_action.Add(
                             new Process()
                             {
-                                action_type = (string)sdb.Name,
-                                action_name = (string)sd["a_type"],                                
-                                name_display = (string)sdb.Value
+                                action_type = (string)action.Name,
+                                action_name = (string)group["a_type"],                                
+                                name_display = (string)action.Value
                             }
                             );
                     }
