@@ -344,11 +344,11 @@ namespace PeltaRio
 
             string selectedFolder = "";
 
-            if (((System.Windows.Controls.Primitives.ButtonBase)sender).Content as System.String == "内置音乐引擎-繁中_1.1x合集" || ((System.Windows.Controls.Primitives.ButtonBase)sender).Content as System.String == "内置音乐引擎-繁中_1.1x合集" + "\n " + "模组已在使用" + "\n " + "无需继续设置" || ((System.Windows.Controls.Primitives.ButtonBase)sender).Content as System.String == "内置音乐引擎-繁中_1.0x合集")
+            if (((System.Windows.Controls.Primitives.ButtonBase)sender).Content as string == "内置音乐引擎-繁中_1.1x合集" || ((System.Windows.Controls.Primitives.ButtonBase)sender).Content as string == "内置音乐引擎-繁中_1.1x合集" + "\n " + "模组已在使用" + "\n " + "无需继续设置" || ((System.Windows.Controls.Primitives.ButtonBase)sender).Content as string == "内置音乐引擎-繁中_1.0x合集")
             {
                 selectedFolder = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Mods") + "\\Zh-CT_CN_Audio_Combo_BGM_Package-Pack";
             }
-            else if (((System.Windows.Controls.Primitives.ButtonBase)sender).Content as System.String == "内置音乐引擎-简繁_1.1x合集" || ((System.Windows.Controls.Primitives.ButtonBase)sender).Content as System.String == "内置音乐引擎-简繁_1.0x合集")
+            else if (((System.Windows.Controls.Primitives.ButtonBase)sender).Content as string == "内置音乐引擎-简繁_1.1x合集" || ((System.Windows.Controls.Primitives.ButtonBase)sender).Content as string == "内置音乐引擎-简繁_1.0x合集")
             {
                 selectedFolder = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Mods") + "\\Zh-CT_SC_CN_TC_Audio_Combo_BGM_Package-Pack";
             }

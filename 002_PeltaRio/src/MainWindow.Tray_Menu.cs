@@ -62,12 +62,12 @@ namespace PeltaRio
 			{
 				if (ShowInTaskbar)
 				{
-					base.Visibility = Visibility.Hidden;
+					Visibility = Visibility.Hidden;
 					ShowInTaskbar = false;
 				}
 				else if (!ShowInTaskbar)
 				{
-					base.Visibility = Visibility.Visible;
+					Visibility = Visibility.Visible;
 					ShowInTaskbar = true;
 				}
 			}

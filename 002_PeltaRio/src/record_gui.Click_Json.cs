@@ -22,7 +22,7 @@ namespace PeltaRio
         {
             Process new_process = new Process();
             dynamic action = all_json_data.find_new_object("click", "mouse_event", "json");
-            // The step keeps the number held before the increment on line 35; reordering these
+            // The step keeps the number held before the increment below; reordering these
             // lines would shift every link by one.
             new_process.action_number = global_action_number;
             new_process.action_name = action["type"];
